@@ -132,18 +132,22 @@ namespace MyDataManager
 			strHHC = new StringBuilder();
 			strHHC.Append("<!DOCTYPE HTML PUBLIC \"-//IETF//DTD HTML//EN\">\n<HTML>\n<HEAD>\n<meta name=\"GENERATOR\" content=\"Microsoft&reg; HTML Help Workshop 4.1\">\n<!-- Sitemap 1.0 -->\n</HEAD><BODY>\n<OBJECT type=\"text/site properties\">\n<param name=\"ImageType\" value=\"Folder\">\n</OBJECT>\n<UL>\n");
 			
+			// The pages are written under the current directory, into MyData.
+			Directory.CreateDirectory("MyData");
 			for(int i = 0;i < queCount;i++)
 			{
-				TreeNode treeNode = (TreeNode)tempQue.Dequeue();
-				AddHTMLDirectory(treeNode);
+				// Entry numbers, from an entry selection, are written as single pages.
+				object item = tempQue.Dequeue();
+				if(item is int)
+					MakeIndexContent(new Binding().SearchContent((int)item));
+				else
+					AddHTMLDirectory((TreeNode)item);
 			}
 
 			strHHK.Append("\n</UL>\n</BODY></HTML>");
 			strHHC.Append("\n</UL>\n</BODY></HTML>");
 			strHHP.Append("\n\n[INFOTYPES]\n\n");
 			
-			// The paths are relative to the current directory, and the MyData folder must already
-			// exist.
 			StreamWriter streamWriter = new StreamWriter("MyData\\index.hhk", false, Encoding.Default);
 			streamWriter.AutoFlush = true;
 			streamWriter.Write(strHHK.ToString());

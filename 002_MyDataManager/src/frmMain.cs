@@ -846,6 +846,7 @@ namespace MyDataManager
 			txtIndex.Text = cd.Search;
 			goodEditor.ChangeTab(0);
 			goodEditor.HTMLSource = cd.Memo;
+			AddDataEvent(new Queue(new object[] {cd.SubNumber, cd.Table}), EventArgs.Empty);
 
 			ControlLocking(true);
 		}
