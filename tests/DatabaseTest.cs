@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -27,7 +28,7 @@ namespace MyDataManager.Tests {
 			Sql(File.ReadAllText(Path.Combine(Path.GetDirectoryName(typeof(DatabaseTest).Assembly.Location), "MyDataManager.sql")));
 		}
 
-		public void Dispose() {
+		public virtual void Dispose() {
 			Environment.CurrentDirectory = previous;
 			Directory.Delete(folder, true);
 		}
@@ -53,7 +54,7 @@ namespace MyDataManager.Tests {
 
 		/// <summary>
 		/// Runs action; each modal form that it opens is handed to answer, but a message box is
-		/// recorded in messages and closed.
+		/// recorded in messages and answered Yes.
 		/// </summary>
 		protected void Modal(Action action, Action<Form> answer = null) {
 			HashSet<Form> seen = new HashSet<Form>();
@@ -67,7 +68,7 @@ namespace MyDataManager.Tests {
 						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 						if(text != null) {
 							messages.Add((string)text.GetValue(form));
-							form.BeginInvoke((MethodInvoker)form.Close);
+							form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
 						}
 						else {
 							form.BeginInvoke((MethodInvoker)delegate { answer(form); });
@@ -98,7 +99,8 @@ namespace MyDataManager.Tests {
 				return info.Invoke(target, args);
 			}
 			catch(TargetInvocationException e) {
-				throw e.InnerException;
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+				throw;
 			}
 		}
 

@@ -1101,9 +1101,13 @@ namespace MyDataManager
 			cd.Link = (int)mySelectedNode.Parent.Tag;
 			MessageBox.Show(binder.UpdateContentData(cd));
 
-			this.Enabled = true;
-			this.TempForm.Hide();
-			ControlLocking(false);
+			// The controls belong to the UI thread, and hiding a form from another thread hangs.
+			this.Invoke((MethodInvoker)delegate
+			{
+				this.Enabled = true;
+				this.TempForm.Hide();
+				ControlLocking(false);
+			});
 		}
 
 		#endregion
