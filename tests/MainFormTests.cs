@@ -227,6 +227,21 @@ namespace MyDataManager.Tests {
 		}
 
 		[Fact]
+		public void RepairCompactsTheDatabaseUnlessTempIsLeft() {
+			Modal(() => Click(form, "miRepair_Click"));
+			Assert.Equal("데이터 베이스에 조각난 파일을 정리하여였습니다.", messages[1]);
+			Assert.False(File.Exists("temp.mdb"));
+
+			File.WriteAllText("temp.mdb", "left over");
+			Modal(() => Click(form, "miRepair_Click"));
+			Assert.NotEqual(messages[1], messages[3]);
+			Assert.Equal("left over", File.ReadAllText("temp.mdb"));
+
+			Click(form, "miRefresh_Click");
+			Assert.Equal(new[] {"C#", "설치"}, Names(tree.Nodes[0].Nodes));
+		}
+
+		[Fact]
 		public void AboutOpens() {
 			string sName = null;
 			Modal(() => Click(form, "miAbout_Click"), f => {
