@@ -5,29 +5,18 @@ using System.Windows.Forms;
 using Xunit;
 
 namespace MyDataManager.Tests {
-	public class AlarmFormTests : DatabaseTest {
-		private frmMain form;
-		private DirectoryTreeView tree;
+	public class AlarmFormTests : MainWindowTest {
 		private string sResult;
 
 		// 프로그래밍(1) holds C#(2), which holds 폼(4); 요리(3) holds 김치(3). C# holds 설치(1), 폼 holds 버튼(2).
-		public AlarmFormTests() {
-			Sql("INSERT INTO Basic (name, tag) VALUES ('프로그래밍', 0), ('C#', 1), ('요리', 0), ('폼', 2);"
-				+ "INSERT INTO Content (content_name, content_index, content_memo, basic_number) VALUES"
-				+ " ('설치', 'setup', '<P>설치 방법</P>', 2), ('버튼', 'button', '<P>버튼 놓기</P>', 4), ('김치', 'kimchi', '<P>김치 담그기</P>', 3)");
-			form = new frmMain();
-			form.Show();
-			tree = Get<DirectoryTreeView>(form, "treeDirectory");
-		}
-
-		public override void Dispose() {
-			form.Dispose();
-			base.Dispose();
+		public AlarmFormTests() : base("INSERT INTO Basic (name, tag) VALUES ('프로그래밍', 0), ('C#', 1), ('요리', 0), ('폼', 2);"
+			+ "INSERT INTO Content (content_name, content_index, content_memo, basic_number) VALUES"
+			+ " ('설치', 'setup', '<P>설치 방법</P>', 2), ('버튼', 'button', '<P>버튼 놓기</P>', 4), ('김치', 'kimchi', '<P>김치 담그기</P>', 3)") {
 		}
 
 		// Runs a menu command of the main window, keeping what its AlarmForm reports.
 		private void Run(string sHandler, TreeNode node = null) {
-			Set(form, "mySelectedNode", node);
+			Choose(node);
 			Run(() => Click(form, sHandler));
 		}
 
@@ -47,7 +36,7 @@ namespace MyDataManager.Tests {
 			Run("miFolderDelete_Click", tree.Nodes[0]);
 
 			Assert.Equal("3개의 폴더와 2개의 자료가 삭제되었습니다.", sResult);
-			Assert.Equal(new[] {"요리"}, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			Assert.Equal(new[] {"요리"}, Names(tree.Nodes));
 			Assert.Equal(new object[] {"요리"}, Sql("SELECT name FROM Basic").Single());
 			Assert.Equal(new object[] {"김치"}, Sql("SELECT content_name FROM Content").Single());
 

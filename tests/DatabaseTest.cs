@@ -119,4 +119,34 @@ namespace MyDataManager.Tests {
 			target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(target, value);
 		}
 	}
+
+	/// <summary>
+	/// A test of the main window, opened on the rows that the given SQL adds.
+	/// </summary>
+	public abstract class MainWindowTest : DatabaseTest {
+		protected frmMain form;
+		protected DirectoryTreeView tree;
+
+		protected MainWindowTest(string sql) {
+			Sql(sql);
+			form = new frmMain();
+			form.Show();
+			tree = Get<DirectoryTreeView>(form, "treeDirectory");
+		}
+
+		public override void Dispose() {
+			form.Dispose();
+			base.Dispose();
+		}
+
+		protected static string[] Names(TreeNodeCollection nodes) {
+			return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+		}
+
+		// As a right click on the node does.
+		protected void Choose(TreeNode node) {
+			Set(form, "mySelectedNode", node);
+			tree.SelectedNode = node;
+		}
+	}
 }

@@ -6,33 +6,11 @@ using Brirelix;
 using Xunit;
 
 namespace MyDataManager.Tests {
-	public class MainFormTests : DatabaseTest {
-		private frmMain form;
-		private DirectoryTreeView tree;
-
+	public class MainFormTests : MainWindowTest {
 		// 프로그래밍(1) holds C#(2), which holds 폼(4), and the entry 설치(1); 요리(3) holds 김치(2).
-		public MainFormTests() {
-			Sql("INSERT INTO Basic (name, tag) VALUES ('프로그래밍', 0), ('C#', 1), ('요리', 0), ('폼', 2);"
-				+ "INSERT INTO Content (content_name, content_index, content_memo, basic_number) VALUES"
-				+ " ('설치', 'setup;install', '<P>설치 방법</P>', 1), ('김치', 'kimchi', '<P>김치 담그기</P>', 3)");
-			form = new frmMain();
-			form.Show();
-			tree = Get<DirectoryTreeView>(form, "treeDirectory");
-		}
-
-		public override void Dispose() {
-			form.Dispose();
-			base.Dispose();
-		}
-
-		private static string[] Names(TreeNodeCollection nodes) {
-			return nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
-		}
-
-		// As a right click on the node does.
-		private void Choose(TreeNode node) {
-			Set(form, "mySelectedNode", node);
-			tree.SelectedNode = node;
+		public MainFormTests() : base("INSERT INTO Basic (name, tag) VALUES ('프로그래밍', 0), ('C#', 1), ('요리', 0), ('폼', 2);"
+			+ "INSERT INTO Content (content_name, content_index, content_memo, basic_number) VALUES"
+			+ " ('설치', 'setup;install', '<P>설치 방법</P>', 1), ('김치', 'kimchi', '<P>김치 담그기</P>', 3)") {
 		}
 
 		[Fact]
