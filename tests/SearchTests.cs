@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Brirelix;
@@ -59,13 +60,19 @@ namespace MyDataManager.Tests {
 		}
 
 		[Fact]
-		public void ClickShowsTheEntryReadOnly() {
-			Find("설치", "radioName");
-			list.Items[0].Focused = true;
-			Click(search, "lstView_Click");
-
+		public void EachClickOnARowShowsItsEntryReadOnly() {
+			Find("%", "radioName");
 			TabEditor editor = Get<TabEditor>(search, "goodEditor");
-			Assert.Equal("<P>설치 방법</P>", editor.HTMLSource);
+			// A press and release on each row right of its title, where Mono's ListView raises no
+			// Click; it takes the mouse on an inner control.
+			Control rows = Get<Control>(list, "item_control");
+			foreach(int i in new[] {0, 1, 2}) {
+				Rectangle bounds = list.Items[i].Bounds;
+				IntPtr at = (IntPtr)((bounds.Y + bounds.Height / 2 - rows.Top) << 16 | list.Columns[0].Width - 10);
+				Call(rows, "WndProc", Message.Create(rows.Handle, 0x201, (IntPtr)1, at));
+				Call(rows, "WndProc", Message.Create(rows.Handle, 0x202, IntPtr.Zero, at));
+				Assert.Equal(Sql("SELECT content_memo FROM Content WHERE content_name = '" + list.Items[i].Text + "'").Single()[0], editor.HTMLSource);
+			}
 			Assert.True(Get<TextBox>(editor, "txtHTML").ReadOnly);
 		}
 

@@ -123,7 +123,8 @@ namespace MyDataManager {
 			this.lstView.TabIndex = 23;
 			this.lstView.TabStop = false;
 			this.lstView.View = System.Windows.Forms.View.Details;
-			this.lstView.Click += new System.EventHandler(this.lstView_Click);
+			// Mono's ListView raises Click only on a row's text; MouseUp comes on every click.
+			this.lstView.MouseUp += new System.Windows.Forms.MouseEventHandler(this.lstView_Click);
 			this.lstView.ColumnClick += new System.Windows.Forms.ColumnClickEventHandler(this.lstView_ColumnClick);
 			// 
 			// chName
