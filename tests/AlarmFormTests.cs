@@ -70,8 +70,11 @@ namespace MyDataManager.Tests {
 			Assert.DoesNotContain("설치", Read("index.hhc"));
 			Assert.Equal(2, Sql("SELECT * FROM Basic WHERE tag = 0").Count);
 
-			// Checked folders.
+			// Checked folders; a refresh drops the checks made before it.
 			Click(form, "miPartialSelect_Click");
+			tree.Nodes[0].Checked = true;
+			tree.Nodes[1].Checked = true;
+			Click(form, "miRefresh_Click");
 			tree.Nodes[0].Checked = true;
 			Run("miHTMLPartial_Click");
 			Assert.Contains("value=\"설치\"", Read("index.hhc"));

@@ -54,7 +54,8 @@ namespace MyDataManager.Tests {
 
 		/// <summary>
 		/// Runs action; each modal form that it opens is handed to answer, but a message box is
-		/// recorded in messages and answered Yes.
+		/// recorded in messages, marked when a thread other than the test's shows it, and answered
+		/// Yes.
 		/// </summary>
 		protected void Modal(Action action, Action<Form> answer = null) {
 			HashSet<Form> seen = new HashSet<Form>();
@@ -67,7 +68,7 @@ namespace MyDataManager.Tests {
 						}
 						FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 						if(text != null) {
-							messages.Add((string)text.GetValue(form));
+							messages.Add((form.InvokeRequired ? "(other thread) " : "") + (string)text.GetValue(form));
 							form.BeginInvoke((MethodInvoker)delegate { form.DialogResult = DialogResult.Yes; });
 						}
 						else {

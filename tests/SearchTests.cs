@@ -49,6 +49,12 @@ namespace MyDataManager.Tests {
 			Assert.Equal(new[] {"설치", "김치", "국수"}, Titles());
 			Call(search, "lstView_ColumnClick", list, new ColumnClickEventArgs(0));
 			Assert.Equal(new[] {"국수", "김치", "설치"}, Titles());
+
+			// A whole number in the second row alone does not make the column sort as numbers.
+			Sql("INSERT INTO Content (content_name, content_index, content_memo, basic_number) VALUES ('12', '', '', 1), ('2', '', '', 1), ('2인분', '', '', 1)");
+			Find("2", "radioName");
+			Call(search, "lstView_ColumnClick", list, new ColumnClickEventArgs(0));
+			Assert.Equal(new[] {"2인분", "2", "12"}, Titles());
 		}
 
 		[Fact]

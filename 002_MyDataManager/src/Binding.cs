@@ -637,23 +637,26 @@ namespace MyDataManager
 				compact.CompactDatabase("Provider=Microsoft.jet.OLEDB.4.0;" + "Data Source=" + "MyDataManager.mdb", "Provider=Microsoft.jet.OLEDB.4.0;" + "Data Source="+ "temp.mdb");
 				
 				// 새 파일을 읽어와서 원래의 데이터베이스에 써줌
-				System.IO.FileStream fromFile = new System.IO.FileStream("temp.mdb", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
+				// using closes the streams even when the copy fails.
+				using(System.IO.FileStream fromFile = new System.IO.FileStream("temp.mdb", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read))
 				// FileMode.Create truncates the original at once; a failure from here on leaves a
 				// partial database, with temp.mdb left as the only complete copy.
-				System.IO.FileStream toFile = new System.IO.FileStream("MyDataManager.mdb", System.IO.FileMode.Create);
-				System.IO.BinaryReader oldFile = new System.IO.BinaryReader(fromFile);
-				System.IO.BinaryWriter newFile = new System.IO.BinaryWriter(toFile);
-
-				// Byte-by-byte copy: correct but slow for large files, since each byte is a
-				// separate call.
-				while(oldFile.BaseStream.Position < oldFile.BaseStream.Length)
+				using(System.IO.FileStream toFile = new System.IO.FileStream("MyDataManager.mdb", System.IO.FileMode.Create))
 				{
-					byte readBuffer = oldFile.ReadByte();
-					newFile.Write(readBuffer);
-				}
+					System.IO.BinaryReader oldFile = new System.IO.BinaryReader(fromFile);
+					System.IO.BinaryWriter newFile = new System.IO.BinaryWriter(toFile);
 
-				oldFile.Close();
-				newFile.Close();
+					// Byte-by-byte copy: correct but slow for large files, since each byte is a
+					// separate call.
+					while(oldFile.BaseStream.Position < oldFile.BaseStream.Length)
+					{
+						byte readBuffer = oldFile.ReadByte();
+						newFile.Write(readBuffer);
+					}
+
+					oldFile.Close();
+					newFile.Close();
+				}
 
 				// 복사하고 난 임시파일은 삭제
 				System.IO.FileInfo file = new System.IO.FileInfo("temp.mdb");

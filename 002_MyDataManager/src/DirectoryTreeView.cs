@@ -217,9 +217,10 @@ namespace MyDataManager
 			streamWriter.AutoFlush = true;
 			streamWriter.Write(content.Memo);
 			streamWriter.Close();
-			// The index keyword comes from Search, while the contents title comes from Table.
-			strHHK.Append("<LI> <OBJECT type=\"text/sitemap\">\n<param name=\"Name\" value=\"" + content.Search + "\"><param name=\"Local\" value=\"" + content.SubNumber.ToString() + ".htm\">\n</OBJECT>\n");
-			strHHC.Append("<LI> <OBJECT type=\"text/sitemap\">\n<param name=\"Name\" value=\"" + content.Table + "\"><param name=\"Local\" value=\"" + content.SubNumber.ToString() + ".htm\">\n</OBJECT>\n");
+			// The index keyword comes from Search, while the contents title comes from Table; both
+			// are encoded as HTML attribute values.
+			strHHK.Append("<LI> <OBJECT type=\"text/sitemap\">\n<param name=\"Name\" value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(content.Search) + "\"><param name=\"Local\" value=\"" + content.SubNumber.ToString() + ".htm\">\n</OBJECT>\n");
+			strHHC.Append("<LI> <OBJECT type=\"text/sitemap\">\n<param name=\"Name\" value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(content.Table) + "\"><param name=\"Local\" value=\"" + content.SubNumber.ToString() + ".htm\">\n</OBJECT>\n");
 			strHHP.Append("\n" + content.SubNumber.ToString() + ".htm");
 		}
 		
@@ -227,7 +228,7 @@ namespace MyDataManager
 		{
 			// With no Local param, this contents entry opens no page and only groups the entries
 			// nested under it.
-			strHHC.Append("<LI> <OBJECT type=\"text/sitemap\">\n<param name=\"Name\" value=\"" + sValue + "\">\n</OBJECT>\n");
+			strHHC.Append("<LI> <OBJECT type=\"text/sitemap\">\n<param name=\"Name\" value=\"" + System.Web.HttpUtility.HtmlAttributeEncode(sValue) + "\">\n</OBJECT>\n");
 		}
 	}
 }

@@ -277,10 +277,12 @@ namespace MyDataManager {
 			else
 				Sorter.Ascending = false;
 			try {
-				// One sample cell decides the mode: if it parses as an Int32 the comparer sorts
-				// numerically, otherwise, including any exception here, it compares text.
-				string str = lstView.Items[1].SubItems[iColumn].Text.ToUpper().Trim();
-				long convTest = Convert.ToInt32(str);
+				// The comparer sorts numerically only if every cell in the column parses as an
+				// Int32; otherwise, including any exception here, it compares text.
+				foreach(ListViewItem item in lstView.Items) {
+					string str = item.SubItems[iColumn].Text.ToUpper().Trim();
+					long convTest = Convert.ToInt32(str);
+				}
 				Sorter.bNumeric = true;
 			}
 			catch {
@@ -313,6 +315,7 @@ namespace MyDataManager {
 				}
 			AlarmForm aForm = new AlarmForm("자료 선택 HTML Source 변화", q, "Item");
 			aForm.ShowDialog();
+			aForm.Dispose();
 		}
 	}
 }

@@ -1092,18 +1092,24 @@ namespace MyDataManager
 		{
 			//자료 업데이트용
 			Thread.Sleep(50);
-			// SubNumber is the entry's own number, taken from the node chosen when editing began.
 			ContentData cd = new ContentData();
-			cd.SubNumber = (int)mySelectedNode.Tag;
-			cd.Search = this.txtIndex.Text;
-			cd.Memo = goodEditor.HTMLSource;
-			// The entry is linked to the number of the folder that holds it.
-			cd.Link = (int)mySelectedNode.Parent.Tag;
-			MessageBox.Show(binder.UpdateContentData(cd));
-
-			// The controls belong to the UI thread, and hiding a form from another thread hangs.
+			// The controls belong to the UI thread, so they are read, and the result shown, there;
+			// hiding a form from another thread hangs.
 			this.Invoke((MethodInvoker)delegate
 			{
+				// SubNumber is the entry's own number, taken from the node chosen when editing
+				// began.
+				cd.SubNumber = (int)mySelectedNode.Tag;
+				cd.Search = this.txtIndex.Text;
+				cd.Memo = goodEditor.HTMLSource;
+				// The entry is linked to the number of the folder that holds it.
+				cd.Link = (int)mySelectedNode.Parent.Tag;
+			});
+			string sResult = binder.UpdateContentData(cd);
+
+			this.Invoke((MethodInvoker)delegate
+			{
+				MessageBox.Show(sResult);
 				this.Enabled = true;
 				this.TempForm.Hide();
 				ControlLocking(false);
@@ -1212,6 +1218,9 @@ namespace MyDataManager
 		private void miRefresh_Click(object sender, System.EventArgs e)
 		{
 			TreeMake();
+			// The reloaded nodes are unchecked, and a cut node is back in its place.
+			hash.Clear();
+			tempNode = null;
 		}
 
 		private void miAbout_Click(object sender, System.EventArgs e)
