@@ -41,9 +41,7 @@ namespace MyDataManager
 		/// </summary>
 		public Queue SearchBasic(int number) 
 		{
-			int iNumber = number;
-					
-			string strSQL = "SELECT * FROM Basic WHERE Tag = " + iNumber + " ORDER BY number";
+			string strSQL = "SELECT * FROM Basic WHERE Tag = " + number + " ORDER BY number";
 			OleDbCommand command = new OleDbCommand(strSQL, connection);
 			command.CommandType = CommandType.Text;
 			
@@ -91,9 +89,7 @@ namespace MyDataManager
 		/// </summary>
 		public Queue SearchBasicByNumber(int number) 
 		{
-			int iNumber = number;
-					
-			string strSQL = "SELECT * FROM Basic WHERE number = " + iNumber + " ORDER BY number";
+			string strSQL = "SELECT * FROM Basic WHERE number = " + number + " ORDER BY number";
 			OleDbCommand command = new OleDbCommand(strSQL, connection);
 			command.CommandType = CommandType.Text;
 			
@@ -137,10 +133,8 @@ namespace MyDataManager
 		/// </summary>
 		public Queue SearchArrayContent(int number) 
 		{
-			int iNumber = number;
-			
 			string strSQL = "SELECT sub_number, content_name, content_index, content_memo FROM Content WHERE basic_number = "
-				          + iNumber + " ORDER BY sub_number";
+				          + number + " ORDER BY sub_number";
 			OleDbCommand command = new OleDbCommand(strSQL, connection);
 			command.CommandType = CommandType.Text;
 			
@@ -159,7 +153,7 @@ namespace MyDataManager
 					data.Table = reader.GetString(1);
 					data.Search = reader.GetString(2);
 					data.Memo = reader.GetString(3);
-					data.Link = iNumber;					
+					data.Link = number;					
 					
 					queueContents.Enqueue(data);
 					
@@ -242,9 +236,7 @@ namespace MyDataManager
 		/// </summary>
 		public ContentData SearchContent(int number) 
 		{
-			int iNumber = number;
-			
-			string strSQL = "SELECT content_name, content_index, content_memo, basic_number FROM Content WHERE sub_number = " + iNumber;
+			string strSQL = "SELECT content_name, content_index, content_memo, basic_number FROM Content WHERE sub_number = " + number;
 			OleDbCommand command = new OleDbCommand(strSQL, connection);
 			command.CommandType = CommandType.Text;
 			
@@ -258,7 +250,7 @@ namespace MyDataManager
 				// If several rows share sub_number, the last one read wins.
 				while (reader.Read())
 				{
-					data.SubNumber = iNumber;
+					data.SubNumber = number;
 					data.Table = reader.GetString(0);
 					data.Search = reader.GetString(1);
 					data.Memo = reader.GetString(2);
@@ -650,8 +642,7 @@ namespace MyDataManager
 					// separate call.
 					while(oldFile.BaseStream.Position < oldFile.BaseStream.Length)
 					{
-						byte readBuffer = oldFile.ReadByte();
-						newFile.Write(readBuffer);
+						newFile.Write(oldFile.ReadByte());
 					}
 
 					oldFile.Close();
