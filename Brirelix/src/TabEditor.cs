@@ -400,10 +400,8 @@ public class TabEditor : System.Windows.Forms.UserControl {
 		// Placeholder for the ref argument; these commands take no input, and DODEFAULT lets the
 		// control show its own dialog for Link, Font and Image.
 		object o = new object();
-		// Separators carry no Tag, so this is null for them and matches no case.
-		string sS = (string)e.Button.Tag;
-
-		switch(sS) {
+		// Separators carry no Tag, so it is null for them and matches no case.
+		switch((string)e.Button.Tag) {
 			case "Bold":
 				// 굵게
 				HTMLBox.ExecCommand(DHTMLEDITCMDID.DECMD_BOLD, OLECMDEXECOPT.OLECMDEXECOPT_DODEFAULT, ref o);

@@ -128,7 +128,7 @@ namespace MyDataManager {
 		private string DeleteFolder(DirectoryTreeView tree) {
 			Binding binder = new Binding();
 			tree.OnlyQue = new Queue();
-			tree.OnlyQue.Enqueue((int)node.Tag);
+			tree.OnlyQue.Enqueue(node.Tag);
 			tree.AddFolder(node);
 
 			int iFolder = 0;

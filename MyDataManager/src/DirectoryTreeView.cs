@@ -106,7 +106,7 @@ namespace MyDataManager
 				BasicData bData = (BasicData)que.Dequeue();
 				TreeNode ctn = new TreeNode(bData.Name,1,2);
 				ctn.Tag = bData.Number;
-				onlyQue.Enqueue((int)ctn.Tag);
+				onlyQue.Enqueue(ctn.Tag);
 				// This walks the whole subtree depth-first and adds every folder number below tn
 				// to OnlyQue, so OnlyQue must be set first. The nodes built here are never
 				// attached to the tree.

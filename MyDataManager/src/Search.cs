@@ -280,8 +280,7 @@ namespace MyDataManager {
 				// The comparer sorts numerically only if every cell in the column parses as an
 				// Int32; otherwise, including any exception here, it compares text.
 				foreach(ListViewItem item in lstView.Items) {
-					string str = item.SubItems[iColumn].Text.ToUpper().Trim();
-					long convTest = Convert.ToInt32(str);
+					Convert.ToInt32(item.SubItems[iColumn].Text.ToUpper().Trim());
 				}
 				Sorter.bNumeric = true;
 			}
@@ -309,10 +308,8 @@ namespace MyDataManager {
 			// Only checked rows are sent; with none checked the dialog still opens with an empty
 			// queue.
 			foreach(ListViewItem item in lstView.Items)
-				if(item.Checked) {					
-					int	subNumber = (int) item.Tag;
-					q.Enqueue(subNumber);
-				}
+				if(item.Checked)
+					q.Enqueue(item.Tag);
 			AlarmForm aForm = new AlarmForm("자료 선택 HTML Source 변화", q, "Item");
 			aForm.ShowDialog();
 			aForm.Dispose();

@@ -853,7 +853,6 @@ namespace MyDataManager
 
 		private void miDataDelete_Click(object sender, System.EventArgs e)
 		{
-			TreeNode tn = mySelectedNode.Parent;
 			MessageBox.Show(binder.DeleteContentDataByNumber((int)mySelectedNode.Tag));
 
 
@@ -1000,7 +999,6 @@ namespace MyDataManager
 		//컨트롤 가능 여부 변수
 		private void ControlLocking(bool bCheck)//False - 일반 검색 상태, True - 데이터 수정 상태
 		{
-			bool bCon2 = true;
 			if(!bCheck)
 			{
 				this.btnOK.Enabled = false;
@@ -1016,7 +1014,7 @@ namespace MyDataManager
 				miHelp.Enabled = true;
 				this.Text = "자료 관리 프로그램";
 			}
-			else if(bCheck == bCon2)
+			else if(bCheck)
 			{
 							
 				this.btnOK.Enabled = true;
@@ -1278,11 +1276,7 @@ namespace MyDataManager
 			// The values are TreeNodes here because bItem was false while they were checked.
 			System.Collections.IDictionaryEnumerator id = hash.GetEnumerator();
 			while(id.MoveNext())
-			{
-				TreeNode t;
-				t = (TreeNode)id.Value;
-				q.Enqueue(t);
-			}
+				q.Enqueue(id.Value);
 			AlarmForm af = new AlarmForm("부분 폴더 선택 HTML Source 변화", q);
 			af.ShowDialog();
 			// The selection is cleared and the tree reloaded after every export, whatever the
@@ -1316,11 +1310,7 @@ namespace MyDataManager
 			// The values are the int Tags stored in item mode.
 			System.Collections.IDictionaryEnumerator id = hash.GetEnumerator();
 			while(id.MoveNext())
-			{
-				int i;
-				i = (int)id.Value;
-				q.Enqueue(i);
-			}
+				q.Enqueue(id.Value);
 			AlarmForm af = new AlarmForm("전체 폴더 HTML Source 변화", q, "아이템");
 			af.ShowDialog();
 			treeDirectory.CheckBoxes = false;
